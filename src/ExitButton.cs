@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Quits the application on click release.
+/// </summary>
+public class ExitButton : MonoBehaviour {
+
+	void OnMouseUp()
+	{
+		Application.Quit();
+	}
+}
