@@ -68,6 +68,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; private set; }
+		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public T AddComponent<T>() where T : Component
