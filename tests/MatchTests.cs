@@ -20,15 +20,14 @@ public class MatchTests : Game
 	[Fact]
 	public void ATouchIsFollowedOnlyInTheAreaWhereItBeganAndLeavingEndsTheStroke()
 	{
-		Load("Main");
-		Run("drag 100 100 100 300");
-		Assert.Equal(10, Count("IllustratorDots1"));
+		StartMatch();
 		Run("drag 240 400 240 200");
-		Assert.Equal(10, Count("IllustratorDots1"));
+		Assert.Equal(0, Count("AttackDots1"));
 		Run("drag 300 200 300 440");
-		Assert.Equal(16, Count("IllustratorDots1"));
-		Assert.All(Dots("IllustratorDots1"), d => Assert.True(d.position.y < -0.75f));
-		Assert.Equal(0, Count("IllustratorDots2"));
+		Assert.Equal(6, Count("AttackDots1"));
+		// The stroke ended where it left the area, so its dots were launched three frames before the drag ended.
+		Assert.Equal(-2.25f + 3 * 4 / 60f, Dots("AttackDots1")[0].position.y, 3);
+		Assert.Equal(0, Count("AttackDots2"));
 	}
 
 	[Fact]

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		internal static List<MonoBehaviour> Behaviours()
 		{
-			return objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			return objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		static IEnumerable<MonoBehaviour> Running()
