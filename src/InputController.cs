@@ -96,26 +96,26 @@ public class InputController : MonoBehaviour
 	}
 	void SolveTouchProgression()
 	{
-		if (checkInputInArea(convertWorldPosition(Input.GetTouch(_touchIndex).position)))
+		if (checkInputInArea(convertWorldPosition(Input.GetTouch(_touchIndex).position)) && Input.GetTouch(_touchIndex).phase != TouchPhase.Canceled)
 		{
 			_touchPhase = Input.GetTouch(_touchIndex).phase;
 		}
 		else
 		{
-			// Dragging out of the area ends the stroke as a release.
+			// Dragging out of the area, or the system canceling the touch, ends the stroke as a release.
 			_touchPhase = TouchPhase.Ended;
 		}
 	}
 
 	/// <summary>
-	/// When the touch before the tracked one ends, the tracked index moves down by one to follow
-	/// the shift in indices.
+	/// When the touch before the tracked one ends or is canceled, the tracked index moves down by
+	/// one to follow the shift in indices.
 	/// </summary>
 	void CheckTouchIndexChanged()
 	{
 		if (_touchIndex != 0)
 		{
-			if (Input.GetTouch(_touchIndex-1).phase == TouchPhase.Ended)
+			if (Input.GetTouch(_touchIndex-1).phase == TouchPhase.Ended || Input.GetTouch(_touchIndex-1).phase == TouchPhase.Canceled)
 			{
 				_touchIndex--;
 			}
@@ -163,8 +163,10 @@ public class InputController : MonoBehaviour
 			_inputPosition = convertWorldPosition(getInputPosition());
 			InputRelease(_inputPosition);
 			_isDrawing = false;
-			// Canceled is the idle state, so the next frame searches for a new touch.
+			// Canceled is the idle state, so the next frame searches for a new touch; no index is
+			// followed until then.
 			_touchPhase = TouchPhase.Canceled;
+			_touchIndex = 0;
 			break;
 		default:
 			break;

@@ -30,6 +30,41 @@ public class MatchTests : Game
 		Assert.Equal(0, Count("AttackDots2"));
 	}
 
+	/// <summary>One frame with these touches, in index order.</summary>
+	static void Touches(params (float x, float y, TouchPhase phase)[] touches)
+	{
+		foreach (var t in touches)
+		{
+			Host.Touch(t.x, t.y, t.phase);
+		}
+		Host.Step(1 / 60f);
+	}
+
+	[Fact]
+	public void CanceledAndLiftedTouchesEndOrShiftTheTrackedStroke()
+	{
+		StartMatch();
+		// The system cancels player 1's stroke: it is released like a lifted finger.
+		Touches((240, 100, TouchPhase.Began));
+		Touches((240, 200, TouchPhase.Moved));
+		Touches((240, 200, TouchPhase.Canceled));
+		Touches();
+		Assert.Equal(5, Count("AttackDots1"));
+		Assert.Equal(DrawPhase.Defend, Drawer(1).DrawerPhase);
+		// A canceled touch before the tracked one shifts its index, so the stroke goes on.
+		Touches((40, 400, TouchPhase.Began), (300, 100, TouchPhase.Began));
+		Touches((40, 400, TouchPhase.Canceled), (300, 200, TouchPhase.Moved));
+		Touches((300, 300, TouchPhase.Moved));
+		Touches((300, 300, TouchPhase.Ended));
+		Assert.Equal(10, Count("DefendDots1"));
+		// A stroke at index 2 ends, then the two fingers before it lift together: the next stroke still draws.
+		Touches((40, 400, TouchPhase.Began), (80, 400, TouchPhase.Began), (200, 100, TouchPhase.Began));
+		Touches((40, 400, TouchPhase.Stationary), (80, 400, TouchPhase.Stationary), (200, 200, TouchPhase.Ended));
+		Touches((40, 400, TouchPhase.Ended), (80, 400, TouchPhase.Ended));
+		Run("wait 0.05", "drag 100 100 100 200");
+		Assert.Equal(13, Count("DefendDots1"));
+	}
+
 	[Fact]
 	public void BothPreGameStrokesClearTheIllustrationsThenStartTheMatchAfterTheDelay()
 	{
