@@ -21,10 +21,15 @@ public class Health : MonoBehaviour
 
 	public void modifyHealth(float amount)
 	{
+		// Only a change from above zero can reach it, so zero is raised once, not on each later hit.
+		bool wasAboveZero = _currentHealth > 0f;
 		// Clamping makes a health of exactly 0 reachable, which the zero check compares against.
 		_currentHealth = Mathf.Clamp(_currentHealth + amount, 0.0f, maxHealth);
 		healthChange();
-		checkHealthReachZero();
+		if (wasAboveZero)
+		{
+			checkHealthReachZero();
+		}
 	}
 
 	private void checkHealthReachZero()
