@@ -8,19 +8,19 @@ public class ColorChangeButton : MonoBehaviour
 	public Color colorPressed = Color.black;
 	public Color colorReleased = Color.black;
 
-	private TextMesh _spriteRenderer;
+	private TextMesh _textMesh;
 	// Use this for initialization
 	void Start () 
 	{
-		_spriteRenderer = GetComponent<TextMesh>();
+		_textMesh = GetComponent<TextMesh>();
 	}
 	void OnMouseDown()
 	{
-		_spriteRenderer.color = colorPressed;
+		_textMesh.color = colorPressed;
 	}
 	
 	void OnMouseUp()
 	{
-		_spriteRenderer.color = colorReleased;
+		_textMesh.color = colorReleased;
 	}
 }

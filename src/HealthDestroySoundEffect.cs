@@ -19,13 +19,13 @@ public class HealthDestroySoundEffect : MonoBehaviour
 	/// <summary>
 	/// Unknown identifiers leave the current type unchanged.
 	/// </summary>
-	public void ChangeDeathType(string damangerIdentifier)
+	public void ChangeDeathType(string damagerIdentifier)
 	{
-		if (damangerIdentifier == "DotPlayer1" || damangerIdentifier == "DotPlayer2")
+		if (damagerIdentifier == "DotPlayer1" || damagerIdentifier == "DotPlayer2")
 		{
 			deathType = "clash";
 		}
-		else if (damangerIdentifier == "Player1Goal" || damangerIdentifier == "Player2Goal")
+		else if (damagerIdentifier == "Player1Goal" || damagerIdentifier == "Player2Goal")
 		{
 			deathType = "goal";
 		}

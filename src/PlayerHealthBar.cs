@@ -15,9 +15,9 @@ public class PlayerHealthBar : MonoBehaviour {
 	private void OnHealthChangeEventHandler() {
 		string healthBar = "Health: ";
 		// Percent of max health; each started 10% adds one slash, so 35% gives four.
-		float health_per = (health.getCurrentHealth() / health.maxHealth) * 100;
+		float healthPercent = (health.getCurrentHealth() / health.maxHealth) * 100;
 
-		for (float i = health_per; i > 0; i -= 10) {
+		for (float i = healthPercent; i > 0; i -= 10) {
 			healthBar += "/";
 		}
 
