@@ -117,8 +117,8 @@ public class PlayerDrawer : MonoBehaviour {
 						previousPos + (line.normalized * i),
 						Quaternion.identity
 					);
-					((Transform)dotObject).GetComponent<Dot>().DisableCollider();
-					((Transform)dotObject).parent = dotContainer;
+					dotObject.GetComponent<Dot>().DisableCollider();
+					dotObject.parent = dotContainer;
 					dots.Add(dotObject);
 				}
 			}
@@ -136,7 +136,7 @@ public class PlayerDrawer : MonoBehaviour {
 
 	private void launchDots() {
 		foreach (Transform t in dots) {
-			((Transform)t).GetComponent<Dot>().Launch(attackDirection);
+			t.GetComponent<Dot>().Launch(attackDirection);
 		}
 		dots.Clear();
 	}

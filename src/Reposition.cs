@@ -17,7 +17,7 @@ public class Reposition : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		_worldVerticalLength = Camera.main.camera.orthographicSize * 2;
+		_worldVerticalLength = Camera.main.orthographicSize * 2;
 		// World width follows the aspect ratio: size 5 on a 1920x1080 screen gives a height of 10
 		// and a width of about 17.8.
 		_worldHorizontalLength = _worldVerticalLength * Screen.width / Screen.height;

@@ -108,7 +108,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>()
 		{
